@@ -1,4 +1,4 @@
-using CylaFen.Api;
+using Opait.Barcode;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -138,6 +138,9 @@ namespace CylaFen
 						break;
 					case "-try-harder":
 						DecoderOptions.TryHarder = true;
+						break;
+					case "-verbose":
+						BarcoderOptions.LogLevel = "verbose";
 						break;
 					default:
 						// Any switch not matched above is taken to need a value, and the value is
