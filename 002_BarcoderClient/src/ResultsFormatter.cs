@@ -6,7 +6,8 @@ using Opait.Barcode;
 namespace BarcoderClient
 {
 	/// <summary>
-	/// Owns the bold font it creates, so dispose it once the text box is no longer written to.
+	/// The text box goes on drawing its text with the bold font after the formatter is disposed,
+	/// so the font is left to the collector, which frees it once the box no longer holds it.
 	/// </summary>
 	internal sealed class ResultsFormatter : IDisposable
 	{
@@ -106,7 +107,6 @@ namespace BarcoderClient
 
 		public void Dispose()
 		{
-			BoldFont?.Dispose();
 		}
 	}
 }
