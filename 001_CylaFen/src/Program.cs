@@ -17,6 +17,7 @@ namespace CylaFen
 			{
 				return 1;
 			}
+			ArgsParser.PrintHeader ();
 			var options = parser.Options;
 			try
 			{

@@ -17,7 +17,7 @@ namespace Opait.Barcode
 
 		public static void ManageLicenseDialog()
 		{
-			using (var form = new Form { Text = "License", ClientSize = new Size(400, 110), FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, StartPosition = FormStartPosition.CenterParent })
+			using (var form = new Form { Text = "License", ClientSize = new Size(400, 110), FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, StartPosition = FormStartPosition.CenterScreen })
 			{
 				var keyBox = new TextBox { Location = new Point(12, 32), Width = 376 };
 				var status = new Label { Location = new Point(12, 62), AutoSize = true, Text = "No license is active." };
