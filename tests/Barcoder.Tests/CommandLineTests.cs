@@ -15,7 +15,6 @@ namespace Barcoder.Tests
 	/// Runs the command line through its own Program.Main, in a folder of its own, and reads what
 	/// it logs to the console.
 	/// </summary>
-	[Collection("Program")]
 	public class CommandLineTests : IDisposable
 	{
 		readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cli-" + Guid.NewGuid().ToString("N"))).FullName;
