@@ -56,7 +56,7 @@ namespace Opait.Barcode
 				// The level names run in the order of LogEventLevel, from verbose to fatal.
 				var levels = new[] { "verbose", "debug", "information", "warning", "error", "fatal" };
 				var configuration = new LoggerConfiguration()
-					.MinimumLevel.Is((LogEventLevel)Math.Max(0, Array.IndexOf(levels, current.LogLevel?.ToLower())))
+					.MinimumLevel.Is((LogEventLevel)Array.IndexOf(levels, current.LogLevel))
 					.WriteTo.Console(outputTemplate: "{Message:l}{NewLine}", theme: ConsoleTheme.None);
 				if (string.IsNullOrEmpty(current.LogFile) == false)
 				{
