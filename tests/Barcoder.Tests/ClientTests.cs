@@ -74,15 +74,20 @@ namespace Barcoder.Tests
 			});
 		}
 
+		static void Fill(Form editor, string[] values)
+		{
+			var fields = editor.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
+			for (int i = 0; i < values.Length; i++)
+			{
+				fields[i].Text = values[i];
+			}
+		}
+
 		static void FillEditor<T>(DialogResult result, params string[] values) where T : Form
 		{
 			OnDialog(dialog => dialog is T, dialog =>
 			{
-				var fields = dialog.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
-				for (int i = 0; i < values.Length; i++)
-				{
-					fields[i].Text = values[i];
-				}
+				Fill(dialog, values);
 				dialog.DialogResult = result;
 			});
 		}
@@ -278,11 +283,7 @@ namespace Barcoder.Tests
 		{
 			using (var editor = (Form)Activator.CreateInstance(editorType))
 			{
-				var fields = editor.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
-				for (int i = 0; i < values.Length; i++)
-				{
-					fields[i].Text = values[i];
-				}
+				Fill(editor, values);
 				string content = (string)editorType.GetProperty("Content").GetValue(editor);
 				var image = new BarcodeBitmapRenderer(new EncoderOptions()).RenderBarcode(Barcode.Create(BarcodeType.QRCode, content), 300, 300);
 				var result = Decode(image);
