@@ -70,8 +70,8 @@ namespace CylaFen
 			for (int i = 0; i < args.Length; i++)
 			{
 				var arg = args[i];
-				// An empty argument throws here, since arg[0] is read without a length check.
-				if (arg[0] != '-')
+				// An empty argument is positional, such as empty content to encode.
+				if (arg.StartsWith ("-") == false)
 				{
 					if (arg1 == null)
 					{

@@ -27,10 +27,12 @@ namespace BarcoderClient
     UrlEditor        UrlEditor      = new UrlEditor();
     WifiEditor       WifiEditor     = new WifiEditor();
     /// <summary>
-    /// Holds whichever barcode the Encoder or QR tab encoded last. SaveImage uses it for the
-    /// default file name and for SVG output. If Barcode.Create throws, the previous value stays.
+    /// Hold the barcodes the Encoder and the QR tab encoded last. SaveImage uses the saving tab's
+    /// one for the default file name and for SVG output. If Barcode.Create throws, the previous
+    /// value stays.
     /// </summary>
     Barcode          Barcode;
+    Barcode          QRBarcode;
 
     public MainForm()
     {
@@ -121,11 +123,22 @@ namespace BarcoderClient
 
       if( File.Exists( fileName ) )
       {
-        // The old preview is disposed before loading the new file. When the path does not exist,
-        // the previous image stays and the Decode button keeps its state.
+        // The old preview is disposed before loading the new file. A file that is no image shows
+        // its error and leaves no preview. When the path does not exist, the previous image stays
+        // and the Decode button keeps its state.
         DecoderPicBox.Image?.Dispose();
-        DecoderPicBox.Load( fileName );
-        DecoderDecodeButton.Enabled = true;
+        DecoderPicBox.Image = null;
+
+        try
+        {
+          DecoderPicBox.Load( fileName );
+        }
+        catch( Exception ex )
+        {
+          MessageBox.Show( ex.Message );
+        }
+
+        DecoderDecodeButton.Enabled = DecoderPicBox.Image != null;
       }
     }
 
@@ -233,7 +246,7 @@ namespace BarcoderClient
 
     private void SaveButton_Click( object sender, EventArgs e )
     {
-      SaveImage( EncoderPixBox.Image );
+      SaveImage( EncoderPixBox.Image, Barcode, GetSvgImage );
     }
 
     private void TestButton_Click( object sender, EventArgs e )
@@ -253,8 +266,7 @@ namespace BarcoderClient
     }
 
     /// <summary>
-    /// Renders the Barcode field with the Encoder tab's width, height and colours, whichever tab
-    /// called SaveImage.
+    /// Renders the Encoder tab's barcode with its width, height, colours and label.
     /// </summary>
     private string GetSvgImage()
     {
@@ -267,14 +279,27 @@ namespace BarcoderClient
       return renderer.RenderBarcode( Barcode, properties.Width, properties.Height, useSvgFonts: true );
     }
 
-    private void SaveImage( Image image )
+    /// <summary>
+    /// Renders the QR tab's barcode square, Size by Size, in its colours.
+    /// </summary>
+    private string GetQRSvgImage()
+    {
+      var properties = QRCoderProperties;
+      var renderer   = new BarcodeSvgRenderer( new EncoderOptions() { BackColor = properties.BackColor
+                                                                    , BarColor  = properties.ForeColor
+                                                                    } );
+
+      return renderer.RenderBarcode( QRBarcode, properties.Size, properties.Size, useSvgFonts: true );
+    }
+
+    private void SaveImage( Image image, Barcode barcode, Func<string> getSvgImage )
     {
       string fileName = null;
 
       using( var dlg = new SaveFileDialog() )
       {
         dlg.DefaultExt = "png";
-        dlg.FileName   = Barcode.BarcodeType.ToString();
+        dlg.FileName   = barcode.BarcodeType.ToString();
         dlg.Filter     = "PNG Files (*.png)|*.png|SVG Files|*.svg|BMP Files (*.bmp)|*.bmp|TIFF Files (*.tif)|*.tif|JPG Files (*.jpg)|*.jpg|All Files (*.*)|*.*";
 
         if( dlg.ShowDialog( this ) != DialogResult.OK )
@@ -294,7 +319,7 @@ namespace BarcoderClient
         {
           case ".svg":
           {
-            File.WriteAllText( fileName, GetSvgImage() );
+            File.WriteAllText( fileName, getSvgImage() );
             break;
           }
           case ".bmp":
@@ -373,7 +398,7 @@ namespace BarcoderClient
 
     private void QRSaveButton_Click( object sender, EventArgs e )
     {
-      SaveImage( QRPicBox.Image );
+      SaveImage( QRPicBox.Image, QRBarcode, GetQRSvgImage );
     }
 
     private void PayloadCombo_SelectedIndexChanged(object sender, EventArgs e)
@@ -600,7 +625,7 @@ namespace BarcoderClient
 
       try
       {
-        Barcode = Barcode.Create( BarcodeType.QRCode, text, false, false, properties.Error );
+        QRBarcode = Barcode.Create( BarcodeType.QRCode, text, false, false, properties.Error );
 
         var renderer = new BarcodeBitmapRenderer(new EncoderOptions()
         {
@@ -615,7 +640,7 @@ namespace BarcoderClient
         }
 
         // QR codes are always rendered square, Size by Size pixels.
-        QRPicBox.Image = renderer.RenderBarcode( Barcode, properties.Size, properties.Size );
+        QRPicBox.Image = renderer.RenderBarcode( QRBarcode, properties.Size, properties.Size );
       }
       catch( Exception ex )
       {

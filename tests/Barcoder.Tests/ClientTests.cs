@@ -145,6 +145,9 @@ namespace Barcoder.Tests
 				Call(form, "EncodeButton_Click");
 				Assert.Equal(new Size(400, 100), preview.Image.Size);
 				Assert.Equal("HELLO-123", Decode(preview.Image).Text);
+				// A QR code encoded since then is not what the Encoder tab saves.
+				Find<TextBox>(form, "QRContentTextBox").Text = "other tab";
+				Call(form, "QREncodeButton_Click");
 
 				foreach (var name in new[] { "code.png", "code.svg", "code.jpg" })
 				{
@@ -212,6 +215,19 @@ namespace Barcoder.Tests
 				Find<TextBox>(form, "DecoderImageTextBox").Text = Path.Combine(folder, "blank.png");
 				Call(form, "DecodeButton_Click");
 				Assert.Equal("No barcode recognized", results.Text.Trim());
+
+				// A file that is no image shows its error and leaves nothing to decode.
+				File.WriteAllText(Path.Combine(folder, "text.png"), "not an image");
+				bool shown = false;
+				OnDialog(dialog => dialog != form, dialog =>
+				{
+					shown = true;
+					dialog.Close();
+				});
+				Find<TextBox>(form, "DecoderImageTextBox").Text = Path.Combine(folder, "text.png");
+				Assert.True(shown);
+				Assert.Null(Find<PictureBox>(form, "DecoderPicBox").Image);
+				Assert.False(Find<Button>(form, "DecoderDecodeButton").Enabled);
 			}
 
 			// Light on dark needs TryInverted; a 1D code turned upright needs AutoRotate.
@@ -263,6 +279,12 @@ namespace Barcoder.Tests
 				Call(form, "QREncodeButton_Click");
 				Assert.Equal(new Size(200, 200), preview.Image.Size);
 				Assert.NotEqual(low, Png(preview.Image));
+				settings.ForeColor = Color.Navy;
+				SaveAs(Path.Combine(folder, "qr.svg"));
+				Call(form, "QRSaveButton_Click");
+				var svg = File.ReadAllText(Path.Combine(folder, "qr.svg"));
+				Assert.Contains("viewBox=\"0 0 200 200\"", svg);
+				Assert.Contains("fill=\"rgb(0,0,128)\"", svg);
 
 				Call(form, "QRCopyButton_Click");
 				Assert.True(Clipboard.ContainsImage());
