@@ -16,7 +16,7 @@ namespace BarcoderClient
       this.label9 = new System.Windows.Forms.Label();
       this.QRPicBox = new System.Windows.Forms.PictureBox();
       this.QRCopyButton = new System.Windows.Forms.Button();
-      this.QROptionsTextBox = new System.Windows.Forms.PropertyGrid();
+      this.QROptionsGrid = new System.Windows.Forms.PropertyGrid();
       this.label10 = new System.Windows.Forms.Label();
       this.label11 = new System.Windows.Forms.Label();
       this.PayloadCombo = new System.Windows.Forms.ComboBox();
@@ -30,19 +30,19 @@ namespace BarcoderClient
       this.DecoderPicBox = new System.Windows.Forms.PictureBox();
       this.DecoderImageButton = new System.Windows.Forms.Button();
       this.label6 = new System.Windows.Forms.Label();
-      this.DecoderOptionsTextBox = new System.Windows.Forms.PropertyGrid();
+      this.DecoderOptionsGrid = new System.Windows.Forms.PropertyGrid();
       this.label4 = new System.Windows.Forms.Label();
       this.label5 = new System.Windows.Forms.Label();
       this.DecoderDecodeButton = new System.Windows.Forms.Button();
       this.EncoderTab = new System.Windows.Forms.TabPage();
       this.label7 = new System.Windows.Forms.Label();
       this.EncoderContentTextBox = new System.Windows.Forms.RichTextBox();
-      this.EncoderPixBox = new System.Windows.Forms.PictureBox();
+      this.EncoderPicBox = new System.Windows.Forms.PictureBox();
       this.EncoderTestButton = new System.Windows.Forms.Button();
-      this.EncoderOptionTextBox = new System.Windows.Forms.PropertyGrid();
+      this.EncoderOptionsGrid = new System.Windows.Forms.PropertyGrid();
       this.label1 = new System.Windows.Forms.Label();
       this.label3 = new System.Windows.Forms.Label();
-      this.EncoderType = new System.Windows.Forms.ComboBox();
+      this.EncoderTypeCombo = new System.Windows.Forms.ComboBox();
       this.EncoderSaveButton = new System.Windows.Forms.Button();
       this.label2 = new System.Windows.Forms.Label();
       this.EncoderEncodeButton = new System.Windows.Forms.Button();
@@ -53,7 +53,7 @@ namespace BarcoderClient
       this.DecoderTab.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.DecoderPicBox)).BeginInit();
       this.EncoderTab.SuspendLayout();
-      ((System.ComponentModel.ISupportInitialize)(this.EncoderPixBox)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.EncoderPicBox)).BeginInit();
       this.tabControl.SuspendLayout();
       this.SuspendLayout();
 
@@ -91,7 +91,7 @@ namespace BarcoderClient
       this.tabQRCoder.Controls.Add(this.label9);
       this.tabQRCoder.Controls.Add(this.QRPicBox);
       this.tabQRCoder.Controls.Add(this.QRCopyButton);
-      this.tabQRCoder.Controls.Add(this.QROptionsTextBox);
+      this.tabQRCoder.Controls.Add(this.QROptionsGrid);
       this.tabQRCoder.Controls.Add(this.label10);
       this.tabQRCoder.Controls.Add(this.label11);
       this.tabQRCoder.Controls.Add(this.PayloadCombo);
@@ -151,14 +151,14 @@ namespace BarcoderClient
       this.QRCopyButton.UseVisualStyleBackColor = true;
       this.QRCopyButton.Click += new System.EventHandler(this.QRCopyButton_Click);
 
-      this.QROptionsTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-      this.QROptionsTextBox.HelpVisible = false;
-      this.QROptionsTextBox.Location = new System.Drawing.Point(26, 263);
-      this.QROptionsTextBox.Name = "QROptionsTextBox";
-      this.QROptionsTextBox.PropertySort = System.Windows.Forms.PropertySort.NoSort;
-      this.QROptionsTextBox.Size = new System.Drawing.Size(360, 123);
-      this.QROptionsTextBox.TabIndex = 6;
-      this.QROptionsTextBox.ToolbarVisible = false;
+      this.QROptionsGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+      this.QROptionsGrid.HelpVisible = false;
+      this.QROptionsGrid.Location = new System.Drawing.Point(26, 263);
+      this.QROptionsGrid.Name = "QROptionsGrid";
+      this.QROptionsGrid.PropertySort = System.Windows.Forms.PropertySort.NoSort;
+      this.QROptionsGrid.Size = new System.Drawing.Size(360, 123);
+      this.QROptionsGrid.TabIndex = 6;
+      this.QROptionsGrid.ToolbarVisible = false;
 
       this.label10.AutoSize = true;
       this.label10.Location = new System.Drawing.Point(26, 20);
@@ -217,7 +217,7 @@ namespace BarcoderClient
       this.DecoderTab.Controls.Add(this.DecoderPicBox);
       this.DecoderTab.Controls.Add(this.DecoderImageButton);
       this.DecoderTab.Controls.Add(this.label6);
-      this.DecoderTab.Controls.Add(this.DecoderOptionsTextBox);
+      this.DecoderTab.Controls.Add(this.DecoderOptionsGrid);
       this.DecoderTab.Controls.Add(this.label4);
       this.DecoderTab.Controls.Add(this.label5);
       this.DecoderTab.Controls.Add(this.DecoderDecodeButton);
@@ -278,14 +278,14 @@ namespace BarcoderClient
       this.label6.TabIndex = 0;
       this.label6.Text = "Image file to decode:";
 
-      this.DecoderOptionsTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-      this.DecoderOptionsTextBox.HelpVisible = false;
-      this.DecoderOptionsTextBox.Location = new System.Drawing.Point(15, 278);
-      this.DecoderOptionsTextBox.Name = "DecoderOptionsTextBox";
-      this.DecoderOptionsTextBox.PropertySort = System.Windows.Forms.PropertySort.NoSort;
-      this.DecoderOptionsTextBox.Size = new System.Drawing.Size(360, 123);
-      this.DecoderOptionsTextBox.TabIndex = 6;
-      this.DecoderOptionsTextBox.ToolbarVisible = false;
+      this.DecoderOptionsGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+      this.DecoderOptionsGrid.HelpVisible = false;
+      this.DecoderOptionsGrid.Location = new System.Drawing.Point(15, 278);
+      this.DecoderOptionsGrid.Name = "DecoderOptionsGrid";
+      this.DecoderOptionsGrid.PropertySort = System.Windows.Forms.PropertySort.NoSort;
+      this.DecoderOptionsGrid.Size = new System.Drawing.Size(360, 123);
+      this.DecoderOptionsGrid.TabIndex = 6;
+      this.DecoderOptionsGrid.ToolbarVisible = false;
 
       this.label4.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
       this.label4.AutoSize = true;
@@ -315,12 +315,12 @@ namespace BarcoderClient
       this.EncoderTab.BackColor = System.Drawing.Color.White;
       this.EncoderTab.Controls.Add(this.label7);
       this.EncoderTab.Controls.Add(this.EncoderContentTextBox);
-      this.EncoderTab.Controls.Add(this.EncoderPixBox);
+      this.EncoderTab.Controls.Add(this.EncoderPicBox);
       this.EncoderTab.Controls.Add(this.EncoderTestButton);
-      this.EncoderTab.Controls.Add(this.EncoderOptionTextBox);
+      this.EncoderTab.Controls.Add(this.EncoderOptionsGrid);
       this.EncoderTab.Controls.Add(this.label1);
       this.EncoderTab.Controls.Add(this.label3);
-      this.EncoderTab.Controls.Add(this.EncoderType);
+      this.EncoderTab.Controls.Add(this.EncoderTypeCombo);
       this.EncoderTab.Controls.Add(this.EncoderSaveButton);
       this.EncoderTab.Controls.Add(this.label2);
       this.EncoderTab.Controls.Add(this.EncoderEncodeButton);
@@ -347,16 +347,16 @@ namespace BarcoderClient
       this.EncoderContentTextBox.Text = "";
       this.EncoderContentTextBox.TextChanged += new System.EventHandler(this.ContentTextBox_TextChanged);
 
-      this.EncoderPixBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-      this.EncoderPixBox.BackColor = System.Drawing.Color.Transparent;
-      this.EncoderPixBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.EncoderPixBox.Location = new System.Drawing.Point(393, 27);
-      this.EncoderPixBox.Margin = new System.Windows.Forms.Padding(0);
-      this.EncoderPixBox.Name = "EncoderPixBox";
-      this.EncoderPixBox.Size = new System.Drawing.Size(446, 430);
-      this.EncoderPixBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-      this.EncoderPixBox.TabIndex = 9;
-      this.EncoderPixBox.TabStop = false;
+      this.EncoderPicBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+      this.EncoderPicBox.BackColor = System.Drawing.Color.Transparent;
+      this.EncoderPicBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+      this.EncoderPicBox.Location = new System.Drawing.Point(393, 27);
+      this.EncoderPicBox.Margin = new System.Windows.Forms.Padding(0);
+      this.EncoderPicBox.Name = "EncoderPicBox";
+      this.EncoderPicBox.Size = new System.Drawing.Size(446, 430);
+      this.EncoderPicBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+      this.EncoderPicBox.TabIndex = 9;
+      this.EncoderPicBox.TabStop = false;
 
       this.EncoderTestButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
       this.EncoderTestButton.Enabled = false;
@@ -368,14 +368,14 @@ namespace BarcoderClient
       this.EncoderTestButton.UseVisualStyleBackColor = true;
       this.EncoderTestButton.Click += new System.EventHandler(this.TestButton_Click);
 
-      this.EncoderOptionTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-      this.EncoderOptionTextBox.HelpVisible = false;
-      this.EncoderOptionTextBox.Location = new System.Drawing.Point(15, 278);
-      this.EncoderOptionTextBox.Name = "EncoderOptionTextBox";
-      this.EncoderOptionTextBox.PropertySort = System.Windows.Forms.PropertySort.NoSort;
-      this.EncoderOptionTextBox.Size = new System.Drawing.Size(360, 123);
-      this.EncoderOptionTextBox.TabIndex = 5;
-      this.EncoderOptionTextBox.ToolbarVisible = false;
+      this.EncoderOptionsGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+      this.EncoderOptionsGrid.HelpVisible = false;
+      this.EncoderOptionsGrid.Location = new System.Drawing.Point(15, 278);
+      this.EncoderOptionsGrid.Name = "EncoderOptionsGrid";
+      this.EncoderOptionsGrid.PropertySort = System.Windows.Forms.PropertySort.NoSort;
+      this.EncoderOptionsGrid.Size = new System.Drawing.Size(360, 123);
+      this.EncoderOptionsGrid.TabIndex = 5;
+      this.EncoderOptionsGrid.ToolbarVisible = false;
 
       this.label1.AutoSize = true;
       this.label1.Location = new System.Drawing.Point(15, 11);
@@ -392,12 +392,12 @@ namespace BarcoderClient
       this.label3.TabIndex = 4;
       this.label3.Text = "Encoder options:";
 
-      this.EncoderType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-      this.EncoderType.FormattingEnabled = true;
-      this.EncoderType.Location = new System.Drawing.Point(15, 27);
-      this.EncoderType.Name = "EncoderType";
-      this.EncoderType.Size = new System.Drawing.Size(360, 21);
-      this.EncoderType.TabIndex = 1;
+      this.EncoderTypeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+      this.EncoderTypeCombo.FormattingEnabled = true;
+      this.EncoderTypeCombo.Location = new System.Drawing.Point(15, 27);
+      this.EncoderTypeCombo.Name = "EncoderTypeCombo";
+      this.EncoderTypeCombo.Size = new System.Drawing.Size(360, 21);
+      this.EncoderTypeCombo.TabIndex = 1;
 
       this.EncoderSaveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
       this.EncoderSaveButton.Enabled = false;
@@ -470,7 +470,7 @@ namespace BarcoderClient
       ((System.ComponentModel.ISupportInitialize)(this.DecoderPicBox)).EndInit();
       this.EncoderTab.ResumeLayout(false);
       this.EncoderTab.PerformLayout();
-      ((System.ComponentModel.ISupportInitialize)(this.EncoderPixBox)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.EncoderPicBox)).EndInit();
       this.tabControl.ResumeLayout(false);
       this.ResumeLayout(false);
       this.PerformLayout();
@@ -485,7 +485,7 @@ namespace BarcoderClient
     private System.Windows.Forms.Label label9;
     private System.Windows.Forms.PictureBox QRPicBox;
     private System.Windows.Forms.Button QRCopyButton;
-    private System.Windows.Forms.PropertyGrid QROptionsTextBox;
+    private System.Windows.Forms.PropertyGrid QROptionsGrid;
     private System.Windows.Forms.Label label10;
     private System.Windows.Forms.Label label11;
     private System.Windows.Forms.ComboBox PayloadCombo;
@@ -499,19 +499,19 @@ namespace BarcoderClient
     private System.Windows.Forms.PictureBox DecoderPicBox;
     private System.Windows.Forms.Button DecoderImageButton;
     private System.Windows.Forms.Label label6;
-    private System.Windows.Forms.PropertyGrid DecoderOptionsTextBox;
+    private System.Windows.Forms.PropertyGrid DecoderOptionsGrid;
     private System.Windows.Forms.Label label4;
     private System.Windows.Forms.Label label5;
     private System.Windows.Forms.Button DecoderDecodeButton;
     private System.Windows.Forms.TabPage EncoderTab;
     private System.Windows.Forms.Label label7;
     private System.Windows.Forms.RichTextBox EncoderContentTextBox;
-    private System.Windows.Forms.PictureBox EncoderPixBox;
+    private System.Windows.Forms.PictureBox EncoderPicBox;
     private System.Windows.Forms.Button EncoderTestButton;
-    private System.Windows.Forms.PropertyGrid EncoderOptionTextBox;
+    private System.Windows.Forms.PropertyGrid EncoderOptionsGrid;
     private System.Windows.Forms.Label label1;
     private System.Windows.Forms.Label label3;
-    private System.Windows.Forms.ComboBox EncoderType;
+    private System.Windows.Forms.ComboBox EncoderTypeCombo;
     private System.Windows.Forms.Button EncoderSaveButton;
     private System.Windows.Forms.Label label2;
     private System.Windows.Forms.Button EncoderEncodeButton;

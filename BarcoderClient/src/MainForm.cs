@@ -56,9 +56,9 @@ namespace BarcoderClient
       // holds.
       QRCoderProperties = BarcoderClient.QRCoderProperties.Load();
         
-        EncoderOptionTextBox.Font = new Font( SystemFonts.StatusFont.FontFamily, 9.5F );
-      DecoderOptionsTextBox.Font = new Font( SystemFonts.StatusFont.FontFamily, 9.5F );
-        QROptionsTextBox.Font      = new Font(SystemFonts.StatusFont.FontFamily, 9.5F);
+        EncoderOptionsGrid.Font = new Font( SystemFonts.StatusFont.FontFamily, 9.5F );
+      DecoderOptionsGrid.Font = new Font( SystemFonts.StatusFont.FontFamily, 9.5F );
+        QROptionsGrid.Font      = new Font(SystemFonts.StatusFont.FontFamily, 9.5F);
     }
 
     private void MainForm_FormClosing( object sender, FormClosingEventArgs e )
@@ -98,8 +98,8 @@ namespace BarcoderClient
     /// </summary>
     private DecoderProperties DecoderProperties
     {
-      get { return (DecoderProperties)DecoderOptionsTextBox.SelectedObject; }
-      set { DecoderOptionsTextBox.SelectedObject = value; }
+      get { return (DecoderProperties)DecoderOptionsGrid.SelectedObject; }
+      set { DecoderOptionsGrid.SelectedObject = value; }
     }
 
     private void ImageButton_Click( object sender, EventArgs e )
@@ -195,8 +195,8 @@ namespace BarcoderClient
 
     private EncoderProperties EncoderProperties
     {
-      get { return (EncoderProperties)EncoderOptionTextBox.SelectedObject; }
-      set { EncoderOptionTextBox.SelectedObject = value; }
+      get { return (EncoderProperties)EncoderOptionsGrid.SelectedObject; }
+      set { EncoderOptionsGrid.SelectedObject = value; }
     }
 
     private void LoadTypeCombo()
@@ -204,7 +204,7 @@ namespace BarcoderClient
       var values = Enum.GetValues( typeof( BarcodeType ) );
       var items  = values.Cast<BarcodeType>().ToList();
 
-      EncoderType.DataSource = items;
+      EncoderTypeCombo.DataSource = items;
     }
 
     private void EncodeButton_Click( object sender, EventArgs e )
@@ -218,7 +218,7 @@ namespace BarcoderClient
                                                };
       // This cast works because DataSource is a plain list of BarcodeType values with no
       // ValueMember.
-      var type       = (BarcodeType)EncoderType.SelectedValue;
+      var type       = (BarcodeType)EncoderTypeCombo.SelectedValue;
 
       try
       {
@@ -228,31 +228,31 @@ namespace BarcoderClient
 
         // Barcode.Create runs first. If it throws, the old preview and the enabled buttons stay.
         // If rendering throws, the preview is already cleared and the buttons below turn off.
-        if( EncoderPixBox.Image != null )
+        if( EncoderPicBox.Image != null )
         {
-          EncoderPixBox.Image.Dispose();
-          EncoderPixBox.Image = null;
+          EncoderPicBox.Image.Dispose();
+          EncoderPicBox.Image = null;
         }
 
-        EncoderPixBox.Image = renderer.RenderBarcode( Barcode, properties.Width, properties.Height );
+        EncoderPicBox.Image = renderer.RenderBarcode( Barcode, properties.Width, properties.Height );
       }
       catch( Exception ex )
       {
         MessageBox.Show( ex.Message );
       }
 
-      EncoderSaveButton.Enabled = EncoderTestButton.Enabled = EncoderPixBox.Image != null;
+      EncoderSaveButton.Enabled = EncoderTestButton.Enabled = EncoderPicBox.Image != null;
     }
 
     private void SaveButton_Click( object sender, EventArgs e )
     {
-      SaveImage( EncoderPixBox.Image, Barcode, GetSvgImage );
+      SaveImage( EncoderPicBox.Image, Barcode, GetSvgImage );
     }
 
     private void TestButton_Click( object sender, EventArgs e )
     {
       // The test decodes with default options, not the Decoder tab settings.
-      var result = new BarcodeDecoder().Decode( EncoderPixBox.Image as Bitmap );
+      var result = new BarcodeDecoder().Decode( EncoderPicBox.Image as Bitmap );
 
       using( var form = new ResultsForm( result != null ? new BarcodeResult[] { result } : null ) )
       {
@@ -358,8 +358,8 @@ namespace BarcoderClient
 
     private QRCoderProperties QRCoderProperties
     {
-      get { return (QRCoderProperties)QROptionsTextBox.SelectedObject; }
-      set { QROptionsTextBox.SelectedObject = value; }
+      get { return (QRCoderProperties)QROptionsGrid.SelectedObject; }
+      set { QROptionsGrid.SelectedObject = value; }
     }
 
     private void QRCoderContent_TextChanged(object sender, EventArgs e)

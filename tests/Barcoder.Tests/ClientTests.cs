@@ -115,7 +115,7 @@ namespace Barcoder.Tests
 				Assert.Equal(new[] { "Encoder", "Decoder", "QR-Coder" }, Find<TabControl>(form, "tabControl").TabPages.Cast<TabPage>().Select(page => page.Text));
 				Assert.NotNull(form.Icon);
 				Assert.True(Find<Button>(form, "EncoderEncodeButton").Bottom < Find<TabPage>(form, "EncoderTab").Height);
-				var settings = (QRCoderProperties)Find<PropertyGrid>(form, "QROptionsTextBox").SelectedObject;
+				var settings = (QRCoderProperties)Find<PropertyGrid>(form, "QROptionsGrid").SelectedObject;
 				Assert.Equal(new object[] { 222, Ecc.Q, Color.Navy.ToArgb() }, new object[] { settings.Size, settings.Error, settings.ForeColor.ToArgb() });
 				settings.Size = 250;
 				form.Close();
@@ -135,13 +135,13 @@ namespace Barcoder.Tests
 			using (var form = Open())
 			{
 				var content = Find<RichTextBox>(form, "EncoderContentTextBox");
-				var preview = Find<PictureBox>(form, "EncoderPixBox");
+				var preview = Find<PictureBox>(form, "EncoderPicBox");
 				content.Text = "  ";
 				Assert.False(Find<Button>(form, "EncoderEncodeButton").Enabled);
 
-				Find<ComboBox>(form, "EncoderType").SelectedItem = BarcodeType.Code128;
+				Find<ComboBox>(form, "EncoderTypeCombo").SelectedItem = BarcodeType.Code128;
 				content.Text = "HELLO-123";
-				((EncoderProperties)Find<PropertyGrid>(form, "EncoderOptionTextBox").SelectedObject).IncludeLabel = true;
+				((EncoderProperties)Find<PropertyGrid>(form, "EncoderOptionsGrid").SelectedObject).IncludeLabel = true;
 				Call(form, "EncodeButton_Click");
 				Assert.Equal(new Size(400, 100), preview.Image.Size);
 				Assert.Equal("HELLO-123", Decode(preview.Image).Text);
@@ -176,7 +176,7 @@ namespace Barcoder.Tests
 					shown = true;
 					dialog.Close();
 				});
-				Find<ComboBox>(form, "EncoderType").SelectedItem = BarcodeType.Ean13;
+				Find<ComboBox>(form, "EncoderTypeCombo").SelectedItem = BarcodeType.Ean13;
 				content.Text = "ABC";
 				Call(form, "EncodeButton_Click");
 				Assert.True(shown);
@@ -201,7 +201,7 @@ namespace Barcoder.Tests
 			using (var form = Open())
 			{
 				var results = Find<RichTextBox>(form, "DecoderContentTextBox");
-				var options = (DecoderProperties)Find<PropertyGrid>(form, "DecoderOptionsTextBox").SelectedObject;
+				var options = (DecoderProperties)Find<PropertyGrid>(form, "DecoderOptionsGrid").SelectedObject;
 				Find<TextBox>(form, "DecoderImageTextBox").Text = Path.Combine(folder, "both.png");
 				Assert.NotNull(Find<PictureBox>(form, "DecoderPicBox").Image);
 				Call(form, "DecodeButton_Click");
@@ -252,7 +252,7 @@ namespace Barcoder.Tests
 			{
 				var preview = Find<PictureBox>(form, "QRPicBox");
 				var payload = Find<ComboBox>(form, "PayloadCombo");
-				var settings = (QRCoderProperties)Find<PropertyGrid>(form, "QROptionsTextBox").SelectedObject;
+				var settings = (QRCoderProperties)Find<PropertyGrid>(form, "QROptionsGrid").SelectedObject;
 				Assert.Equal(PayloadType.Text, payload.SelectedValue);
 				Assert.False(Find<Button>(form, "PayloadEditButton").Enabled);
 
