@@ -55,17 +55,17 @@ namespace BarcoderClient
       // The QR settings must be loaded here because FormClosing saves whatever object the grid
       // holds.
       QRCoderProperties = BarcoderClient.QRCoderProperties.Load();
-        
-        EncoderOptionsGrid.Font = new Font( SystemFonts.StatusFont.FontFamily, 9.5F );
+
+      EncoderOptionsGrid.Font = new Font( SystemFonts.StatusFont.FontFamily, 9.5F );
       DecoderOptionsGrid.Font = new Font( SystemFonts.StatusFont.FontFamily, 9.5F );
-        QROptionsGrid.Font      = new Font(SystemFonts.StatusFont.FontFamily, 9.5F);
+      QROptionsGrid.Font      = new Font(SystemFonts.StatusFont.FontFamily, 9.5F);
     }
 
     private void MainForm_FormClosing( object sender, FormClosingEventArgs e )
     {
-        // Only the QR settings are saved. The decoder and encoder settings are created fresh on
-        // every Load.
-        QRCoderProperties.Save();
+      // Only the QR settings are saved. The decoder and encoder settings are created fresh on
+      // every Load.
+      QRCoderProperties.Save();
     }
 
     private void CloseButton_Click( object sender, EventArgs e )
@@ -163,8 +163,8 @@ namespace BarcoderClient
         if( result != null ) results = new [] { result };
       }
 
-        using (var fmt = new ResultsFormatter(DecoderContentTextBox))
-            fmt.FormatResults(results);
+      using (var fmt = new ResultsFormatter(DecoderContentTextBox))
+        fmt.FormatResults(results);
     }
 
     private void ResultsTextBox_LinkClicked( object sender, LinkClickedEventArgs e )
@@ -364,37 +364,37 @@ namespace BarcoderClient
 
     private void QRCoderContent_TextChanged(object sender, EventArgs e)
     {
-        QREncodeButton.Enabled = QRContentTextBox.Text.Trim().Length > 0;
+      QREncodeButton.Enabled = QRContentTextBox.Text.Trim().Length > 0;
     }
 
     private void QREncodeButton_Click( object sender, EventArgs e )
     {
-        EncodeQRBarcode( QRContentTextBox.Text );
+      EncodeQRBarcode( QRContentTextBox.Text );
     }
 
     private void QRCopyButton_Click( object sender, EventArgs e )
     {
       Clipboard.Clear();
-      
-      var obj         = new DataObject();
+
+      var obj = new DataObject();
 
       obj.SetData( DataFormats.Bitmap, QRPicBox.Image );
 
-            // SetDataObject is called with copy set to true while the stream is still open, so the
-            // data is copied into the clipboard before the using block disposes the stream.
-            using (var stream = new System.IO.MemoryStream())
-            {
-                var properties = QRCoderProperties;
-                // The bitmap is always offered. A PNG copy is added only for a transparent
-                // background, so programs that read the "PNG" format can keep the alpha channel.
-                if(properties.BackColor == Color.Transparent)
-                {
-                    QRPicBox.Image.Save(stream, ImageFormat.Png);
-                    obj.SetData("PNG", stream);
-                }
-                Clipboard.SetDataObject(obj, true);
-            }
+      // SetDataObject is called with copy set to true while the stream is still open, so the
+      // data is copied into the clipboard before the using block disposes the stream.
+      using (var stream = new MemoryStream())
+      {
+        var properties = QRCoderProperties;
+        // The bitmap is always offered. A PNG copy is added only for a transparent
+        // background, so programs that read the "PNG" format can keep the alpha channel.
+        if(properties.BackColor == Color.Transparent)
+        {
+          QRPicBox.Image.Save(stream, ImageFormat.Png);
+          obj.SetData("PNG", stream);
         }
+        Clipboard.SetDataObject(obj, true);
+      }
+    }
 
     private void QRSaveButton_Click( object sender, EventArgs e )
     {
@@ -403,17 +403,17 @@ namespace BarcoderClient
 
     private void PayloadCombo_SelectedIndexChanged(object sender, EventArgs e)
     {
-        SetContentText();
+      SetContentText();
     }
 
     private void PayloadEdit_Click(object sender, EventArgs e)
     {
-        EditContent();
+      EditContent();
     }
 
     private void OpaitLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        Process.Start("https://www.fabrikam.example");
+      Process.Start("https://www.fabrikam.example");
     }
 
     private void LoadPayloadCombo()
@@ -423,13 +423,12 @@ namespace BarcoderClient
       // when there is none. Sorting uses the enum name, not the caption.
       var items  = values.Cast<Opait.Barcode.QRCode.PayloadType>().Select( value =>
                    {
-                     string caption = (((
-                         value.GetType().GetField( value.ToString() ).GetCustomAttribute( typeof( System.ComponentModel.DescriptionAttribute ) ) 
-                         as System.ComponentModel.DescriptionAttribute)
-                       ?.Description ?? value.ToString()));
-                       return new { Description = caption
-                                  , Value       = value
-                                  };
+                     string caption = value.GetType().GetField( value.ToString() )
+                                           .GetCustomAttribute<System.ComponentModel.DescriptionAttribute>()
+                                           ?.Description ?? value.ToString();
+                     return new { Description = caption
+                                , Value       = value
+                                };
                    } )
                    .OrderBy( item => item.Value.ToString() )
                    .ToList();
@@ -620,8 +619,7 @@ namespace BarcoderClient
       // starts.
       QRContentTextBox.Text = text;
 
-      string contents = QRContentTextBox.Text;
-      var properties  = QRCoderProperties;
+      var properties = QRCoderProperties;
 
       try
       {
@@ -633,9 +631,9 @@ namespace BarcoderClient
             BackColor = properties.BackColor
         });
 
-                if( QRPicBox.Image != null )
+        if( QRPicBox.Image != null )
         {
-            QRPicBox.Image.Dispose();
+          QRPicBox.Image.Dispose();
           QRPicBox.Image = null;
         }
 
