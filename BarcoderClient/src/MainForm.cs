@@ -623,7 +623,7 @@ namespace BarcoderClient
 
       try
       {
-        QRBarcode = Barcode.Create( BarcodeType.QRCode, text, false, false, properties.Error );
+        QRBarcode = Barcode.Create( BarcodeType.QRCode, text, false, false, properties.ErrorCorrection );
 
         var renderer = new BarcodeBitmapRenderer(new EncoderOptions()
         {

@@ -16,7 +16,7 @@ namespace BarcoderClient
 
 		[DisplayName("Error correction")]
 		[TypeConverter(typeof(EnumDescriptionConverter))]
-		public Ecc Error { get; set; }
+		public Ecc ErrorCorrection { get; set; }
 
 		[DisplayName("Background color")]
 		public Color BackColor { get; set; }
@@ -27,7 +27,7 @@ namespace BarcoderClient
 		public QRCoderProperties()
 		{
 			Size = 300;
-			Error = Ecc.L;
+			ErrorCorrection = Ecc.L;
 			BackColor = Color.White;
 			ForeColor = Color.Black;
 		}
@@ -73,7 +73,7 @@ namespace BarcoderClient
 			XElement errorElement = xml.Element("Error");
 			if (errorElement != null)
 			{
-				Error = (Ecc)Enum.Parse(typeof(Ecc), errorElement.Value);
+				ErrorCorrection = (Ecc)Enum.Parse(typeof(Ecc), errorElement.Value);
 			}
 
 			// A missing colour element throws here, which Load turns into a full fall back to
@@ -88,7 +88,7 @@ namespace BarcoderClient
 			// load.
 			return new XElement("QREncoder",
 				new XElement("Size", Size),
-				new XElement("Error", Error),
+				new XElement("Error", ErrorCorrection),
 				new XElement("BackColor", ColorTranslator.ToHtml(BackColor)),
 				new XElement("ForeColor", ColorTranslator.ToHtml(ForeColor)));
 		}
@@ -99,18 +99,17 @@ namespace BarcoderClient
 			if (String.IsNullOrEmpty(value))
 				return defaultColor;
 
-			var color = ColorTranslator.FromHtml(value);
-			return color;
+			return ColorTranslator.FromHtml(value);
 		}
 
 		private static string GetFileName()
 		{
 			// Creating the folder first lets Save write on first run; it does nothing if the
 			// folder exists.
-			var dir_name = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Opait");
-			Directory.CreateDirectory(dir_name);
+			var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Opait");
+			Directory.CreateDirectory(folder);
 
-			return Path.Combine(dir_name, "QREncoder.xml");
+			return Path.Combine(folder, "QREncoder.xml");
 		}
 
 		/// <summary>

@@ -109,14 +109,14 @@ namespace Barcoder.Tests
 		[Fact]
 		public void MainWindowOpensWithSavedQrSettingsAndSavesThemOnClose()
 		{
-			new QRCoderProperties { Size = 222, Error = Ecc.Q, ForeColor = Color.Navy }.Save();
+			new QRCoderProperties { Size = 222, ErrorCorrection = Ecc.Q, ForeColor = Color.Navy }.Save();
 			using (var form = Open())
 			{
 				Assert.Equal(new[] { "Encoder", "Decoder", "QR-Coder" }, Find<TabControl>(form, "tabControl").TabPages.Cast<TabPage>().Select(page => page.Text));
 				Assert.NotNull(form.Icon);
 				Assert.True(Find<Button>(form, "EncoderEncodeButton").Bottom < Find<TabPage>(form, "EncoderTab").Height);
 				var settings = (QRCoderProperties)Find<PropertyGrid>(form, "QROptionsGrid").SelectedObject;
-				Assert.Equal(new object[] { 222, Ecc.Q, Color.Navy.ToArgb() }, new object[] { settings.Size, settings.Error, settings.ForeColor.ToArgb() });
+				Assert.Equal(new object[] { 222, Ecc.Q, Color.Navy.ToArgb() }, new object[] { settings.Size, settings.ErrorCorrection, settings.ForeColor.ToArgb() });
 				settings.Size = 250;
 				form.Close();
 			}
@@ -126,7 +126,7 @@ namespace Barcoder.Tests
 			// A file without its colours falls back to every default.
 			File.WriteAllText(file, "<QREncoder><Size>100</Size></QREncoder>");
 			var loaded = QRCoderProperties.Load();
-			Assert.Equal(new object[] { 300, Ecc.L }, new object[] { loaded.Size, loaded.Error });
+			Assert.Equal(new object[] { 300, Ecc.L }, new object[] { loaded.Size, loaded.ErrorCorrection });
 		}
 
 		[Fact]
@@ -272,10 +272,10 @@ namespace Barcoder.Tests
 				Assert.Same(image, preview.Image);
 
 				settings.Size = 200;
-				settings.Error = Ecc.L;
+				settings.ErrorCorrection = Ecc.L;
 				Call(form, "QREncodeButton_Click");
 				var low = Png(preview.Image);
-				settings.Error = Ecc.H;
+				settings.ErrorCorrection = Ecc.H;
 				Call(form, "QREncodeButton_Click");
 				Assert.Equal(new Size(200, 200), preview.Image.Size);
 				Assert.NotEqual(low, Png(preview.Image));
