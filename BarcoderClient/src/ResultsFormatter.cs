@@ -38,14 +38,14 @@ namespace BarcoderClient
 					AddLine(50);
 				}
 
-				FormatNextResult(textBox, results[i]);
+				FormatNextResult(results[i]);
 			}
 
 			// Scrolls back to the first result after appending.
 			textBox.SelectionStart = 0;
 		}
 
-		void FormatNextResult(RichTextBox textBox, BarcodeResult result)
+		void FormatNextResult(BarcodeResult result)
 		{
 			AppendField("Barcode Type: ", result.BarcodeType.ToString());
 			AppendField("Results Type: ", result.ResultType.ToString());

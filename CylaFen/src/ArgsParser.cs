@@ -37,7 +37,7 @@ namespace CylaFen
 			get => Options.BarcoderOptions.DecoderOptions;
 		}
 
-		public string[] Loglevels = new string[]
+		public string[] LogLevels = new string[]
 		{
 			"verbose",
 			"debug",
@@ -161,7 +161,7 @@ namespace CylaFen
 							break;
 						case "-log-level":
 							// Levels are matched case-insensitively and stored in lower case.
-							if (Loglevels.Contains (value.ToLower ()) == false)
+							if (LogLevels.Contains (value.ToLower ()) == false)
 							{
 								PrintError ($"Error, invalid logging level: {value}.");
 								return false;
@@ -287,7 +287,7 @@ namespace CylaFen
 			Barcoder.LogInfo ($"  {Program} --help-decode");
 			Barcoder.LogInfo ($"  {Program} --help-encode");
 			Barcoder.LogInfo ($"  {Program} --help-pdf");
-			Barcoder.LogInfo ($"");
+			Barcoder.LogInfo ("");
 			Barcoder.LogInfo ("Options:");
 			Barcoder.LogInfo ("  content               Text content to encode as a barcode.");
 			Barcoder.LogInfo ("  output                Path to the output image or PDF file.");
@@ -308,7 +308,7 @@ namespace CylaFen
 			PrintHeader ();
 			Barcoder.LogInfo ("Decoding Usage:");
 			Barcoder.LogInfo ($"  {Program} input [options]");
-			Barcoder.LogInfo ($"");
+			Barcoder.LogInfo ("");
 			Barcoder.LogInfo ("Options:");
 			Barcoder.LogInfo ("  input                 Path to an existing image file to decode.");
 			Barcoder.LogInfo ("  --verbose             Produce verbose output.");
@@ -324,7 +324,7 @@ namespace CylaFen
 			PrintHeader ();
 			Barcoder.LogInfo ("Encoding Usage:");
 			Barcoder.LogInfo ($"  {Program} content output [options]");
-			Barcoder.LogInfo ($"");
+			Barcoder.LogInfo ("");
 			Barcoder.LogInfo ("Options:");
 			Barcoder.LogInfo ("  content               Text content to encode as a barcode.");
 			Barcoder.LogInfo ("  output                Path to the output image file.");
@@ -342,7 +342,7 @@ namespace CylaFen
 			PrintHeader ();
 			Barcoder.LogInfo ("Encoding PDF Usage:");
 			Barcoder.LogInfo ($"  {Program} content input-pdf output-pdf [options]");
-			Barcoder.LogInfo ($"");
+			Barcoder.LogInfo ("");
 			Barcoder.LogInfo ("Options:");
 			Barcoder.LogInfo ("  content               Text content to encode as a barcode.");
 			Barcoder.LogInfo ("  input-pdf             Path to the source PDF file.");
@@ -358,7 +358,7 @@ namespace CylaFen
 			Barcoder.LogInfo ("  --height HEIGHT       Desired height of the barcode in PDF units.");
 			Barcoder.LogInfo ("  --pages PAGES         Page numbers for barcode placement (e.g. 1,2-5,8-).");
 			Barcoder.LogInfo ("  --verbose             Produce verbose output.");
-			Barcoder.LogInfo ($"");
+			Barcoder.LogInfo ("");
 		}
 
 		/// <summary>
@@ -376,7 +376,7 @@ namespace CylaFen
 			{
 				if (type != BarcodeType.Unknown)
 				{
-					Barcoder.LogInfo ($"  {type.ToString ()}");
+					Barcoder.LogInfo ($"  {type}");
 				}
 			}
 		}
